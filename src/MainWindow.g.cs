@@ -373,7 +373,6 @@ namespace 配音神器 {
 
             InitializeComponent();
             Instance = this;
-            GetControl();
             DataContext = new 配音神器.Common.CommonViewModel();
 
             this.Loaded += MainWindow_Loaded;
