@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Navigation;
 using 配音神器.Common;
-using 配音神器.Enum;
 using 配音神器.Utils;
 using Newtonsoft.Json.Linq;
 
