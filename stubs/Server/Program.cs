@@ -59,7 +59,10 @@ class Service(IConfiguration options)
                 return Ok(new() { ["AnchorDetailVersion"] = options["AnchorDetailVersion"] ?? "1", ["newversioncode"] = options["NewVersionCode"] ?? "1.1.6|0" });
             case "SendAuthCode":
                 string telephone = (string?)param["telephone"] ?? "";
-                return telephone.Length == 11 && telephone.All(char.IsAsciiDigit) ? Ok(new() { ["authcode"] = Random.Shared.Next(1000, 10000).ToString() }) : Fail("手机号不正确");
+                if (telephone.Length != 11 || !telephone.All(char.IsAsciiDigit)) return Fail("手机号不正确");
+                string authcode = Random.Shared.Next(1000, 10000).ToString();
+                Console.WriteLine($"SMS to {telephone}: {authcode}"); // no SMS is sent: the code is shown here
+                return Ok(new() { ["authcode"] = authcode });
             case "ThirdPartyLogin":
                 return Login(param);
             case "GetPaymentInfo":
