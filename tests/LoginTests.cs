@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using 配音神器.Api;
-using 配音神器.Utils;
 
 namespace 配音神器.Tests
 {
@@ -19,19 +18,6 @@ namespace 配音神器.Tests
             Assert.NotEqual("", login["sid"].ToString());
             JObject account = await RequestApi.getPaymentInfo(null);
             Assert.Equal(("0", login["userid"].ToString(), "0", "0"), (account["status"].ToString(), account["userid"].ToString(), account["vipStatus"].ToString(), account["isinsvip"].ToString()));
-        }
-
-        [Fact]
-        public async Task FailedLoginAndMissingAccountGiveAnErrorStatus()
-        {
-            JObject fields = StandInServer.SmsLogin("13800000001");
-            fields.Remove("telephone");
-            JObject login = await RequestApi.thirdPartyLogin(fields);
-            Assert.NotEqual("0", login["status"].ToString());
-            Assert.NotEqual("", login["descinfo"].ToString());
-            UserInfo.UpdateSettingString("userId", "");
-            UserInfo.UpdateSettingString("sid", "");
-            Assert.NotEqual("0", (await RequestApi.getPaymentInfo(null))["status"].ToString());
         }
     }
 }

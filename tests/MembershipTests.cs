@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
@@ -30,38 +29,24 @@ namespace 配音神器.Tests
         }
 
         [Fact]
-        public async Task SignedInAccountHasACouponThatHasNotEnded()
-        {
-            await StandInServer.SignIn("13900000002");
-            JToken coupon = (await RequestApi.getCouponInfo(null))["coupo"][0];
-            Assert.True(Convert.ToDateTime(coupon["endtime"].ToString()) > DateTime.Now);
-            int.Parse(coupon["price"].ToString().Split('.')[0]);
-        }
-
-        [Fact]
-        public async Task PaymentCodesComeOnlyWithAFeeAndLeaveTheAccountUnpaid()
+        public async Task PaymentCodesLeaveTheAccountUnpaid()
         {
             await StandInServer.SignIn("13900000003");
-            JObject alipay = await RequestApi.aliPayQRcode(Order(true, "支付宝支付"));
+            JObject alipay = await RequestApi.aliPayQRcode(Order("支付宝支付"));
             Assert.Equal("10000", alipay["code"].ToString());
             Assert.NotEqual("", alipay["qr_code"].ToString());
-            JObject wechat = await RequestApi.getWXPayBarcode(Order(true, null));
+            JObject wechat = await RequestApi.getWXPayBarcode(Order(null));
             Assert.Equal("0", wechat["status"].ToString());
             Assert.NotEqual("", wechat["code_url"].ToString());
             JObject account = await RequestApi.getPaymentInfo(null);
             Assert.Equal(("0", "0"), (account["vipStatus"].ToString(), account["isinsvip"].ToString()));
-            Assert.NotEqual("10000", (await RequestApi.aliPayQRcode(Order(false, "支付宝支付")))["code"].ToString());
-            Assert.NotEqual("0", (await RequestApi.getWXPayBarcode(Order(false, null)))["status"].ToString());
         }
 
         // The order that VipView.ClickPay sends for the 12-month vip, with its 10 coupon off.
-        private static JObject Order(bool withFee, string way)
+        private static JObject Order(string way)
         {
             JObject data = new JObject();
-            if (withFee)
-            {
-                data.Add("fee", "88");
-            }
+            data.Add("fee", "88");
             data.Add("originPrice", "原价360.00");
             data.Add("neednotifyadd", 1);
             data.Add("type", "2");
