@@ -40,53 +40,65 @@ namespace 配音神器.UserComponent
                 {
                     _mainWindow.CloseLogin();
                     _mainWindow.ShowLoadingLogin();
-                    JObject getOpenidJson = await Login.GetOpenid(code);
-
-
-                    if (getOpenidJson["access_token"] != null)
+                    try
                     {
-                        string access_token = getOpenidJson["access_token"].ToString();
-                        string openid = getOpenidJson["openid"].ToString();
-                        string getUserNameJson = await Login.getUserName(openid, access_token);
-                        JObject thirdLogin = await Login.ThirdLogin(getUserNameJson);
-                        if (thirdLogin["status"].ToString() != "0")
+                        JObject getOpenidJson = await Login.GetOpenid(code);
+
+
+                        if (getOpenidJson["access_token"] != null)
                         {
+                            string access_token = getOpenidJson["access_token"].ToString();
+                            string openid = getOpenidJson["openid"].ToString();
+                            string getUserNameJson = await Login.getUserName(openid, access_token);
+                            JObject thirdLogin = await Login.ThirdLogin(getUserNameJson);
+                            if (thirdLogin["status"].ToString() != "0")
+                            {
+                                _mainWindow.CloseLoadingLogin();
+                                MessageBox.Show(thirdLogin["descinfo"].ToString());
+                                return;
+                            }
+                            APP.UserId = thirdLogin["userid"].ToString();
+                            string status = thirdLogin["status"].ToString();
+                            UserInfo.UpdateSettingString("sid", thirdLogin["sid"].ToString());
+                            UserInfo.UpdateSettingString("userId", thirdLogin["userid"].ToString());
+                            if ("0" != status)
+                            {
+                                return;
+                            }
+
+
+                            JObject getUserInfoJson = await Login.GetUserInfo();
+                            if (getUserInfoJson["status"].ToString().Equals("0"))
+                            {
+
+                                UserInfo.UpdateSettingString("userid", getUserInfoJson["userid"].ToString());
+                                UserInfo.UpdateSettingString("vipendtime", getUserInfoJson["vipendtime"].ToString());
+                                UserInfo.UpdateSettingString("vipStatus", getUserInfoJson["vipStatus"].ToString());
+                                UserInfo.UpdateSettingString("svipendtime", getUserInfoJson["svipendtime"].ToString());
+                                UserInfo.UpdateSettingString("isinsvip", getUserInfoJson["isinsvip"].ToString());
+                                UserInfo.UpdateSettingString("upsvipmonths", getUserInfoJson["upsvipmonths"].ToString());
+                                UserInfo.UpdateSettingString("viptextnum", getUserInfoJson["viptextnum"].ToString());
+                                UserInfo.UpdateSettingString("freetextnum", getUserInfoJson["freetextnum"].ToString());
+                                UserInfo.UpdateSettingString("viptextsize", getUserInfoJson["viptextsize"].ToString());
+                                UserInfo.UpdateSettingString("freetextsize", getUserInfoJson["freetextsize"].ToString());
+                                _mainWindow.ChangeLoginStatus();
+                            }
+                            else
+                            {
+                                MessageBox.Show(getUserInfoJson["descinfo"].ToString());
+                            }
                             _mainWindow.CloseLoadingLogin();
-                            MessageBox.Show(thirdLogin["descinfo"].ToString());
-                            return;
                         }
-                        APP.UserId = thirdLogin["userid"].ToString();
-                        string status = thirdLogin["status"].ToString();
-                        UserInfo.UpdateSettingString("sid", thirdLogin["sid"].ToString());
-                        UserInfo.UpdateSettingString("userId", thirdLogin["userid"].ToString());
-                        if ("0" != status)
+                        else
                         {
-                            return;
+                            MessageBox.Show("登录失败，请联系客服或稍后重试", "");
+                            _mainWindow.CloseLoadingLogin();
                         }
-
-
-                        JObject getUserInfoJson = await Login.GetUserInfo();
-                        if (getUserInfoJson["status"].ToString().Equals("0"))
-                        {
-
-                            UserInfo.UpdateSettingString("userid", getUserInfoJson["userid"].ToString());
-                            UserInfo.UpdateSettingString("vipendtime", getUserInfoJson["vipendtime"].ToString());
-                            UserInfo.UpdateSettingString("vipStatus", getUserInfoJson["vipStatus"].ToString());
-                            UserInfo.UpdateSettingString("svipendtime", getUserInfoJson["svipendtime"].ToString());
-                            UserInfo.UpdateSettingString("isinsvip", getUserInfoJson["isinsvip"].ToString());
-                            UserInfo.UpdateSettingString("upsvipmonths", getUserInfoJson["upsvipmonths"].ToString());
-                            UserInfo.UpdateSettingString("viptextnum", getUserInfoJson["viptextnum"].ToString());
-                            UserInfo.UpdateSettingString("freetextnum", getUserInfoJson["freetextnum"].ToString());
-                            UserInfo.UpdateSettingString("viptextsize", getUserInfoJson["viptextsize"].ToString());
-                            UserInfo.UpdateSettingString("freetextsize", getUserInfoJson["freetextsize"].ToString());
-                            _mainWindow.ChangeLoginStatus();
-                        }
-                        _mainWindow.CloseLoadingLogin();
                     }
-                    else
+                    catch (Exception)
                     {
-                        MessageBox.Show("登录失败，请联系客服或稍后重试", "");
                         _mainWindow.CloseLoadingLogin();
+                        MessageBox.Show("登录失败，请联系客服或稍后重试", "");
                     }
 
                 }
@@ -99,8 +111,15 @@ namespace 配音神器.UserComponent
                 string phone = phoneNumber.Text.Trim();
                 Thread thread = new Thread(async () =>
                 {
-                    JObject codeResp = await Api.RequestApi.sendAuthCode(new JObject { { "telephone", phone } });
-                    code = codeResp["authcode"].ToString();
+                    try
+                    {
+                        JObject codeResp = await Api.RequestApi.sendAuthCode(new JObject { { "telephone", phone } });
+                        code = codeResp["authcode"].ToString();
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show("获取验证码失败，请稍后重试", "");
+                    }
                 });
                 thread.Start();
                 int seconds = 60;
@@ -147,42 +166,54 @@ namespace 配音神器.UserComponent
             json.Add("telephone", phoneNumber_);
             json.Add("authpassword", phoneNumber_ + "winpysq");
             json.Add("authunionid", phoneNumber_);
-            JObject responseJson = await Api.RequestApi.thirdPartyLogin(json);
-            if (responseJson["status"].ToString() != "0")
+            try
             {
-                _mainWindow.CloseLoadingLogin();
-                MessageBox.Show(responseJson["descinfo"].ToString());
-                return;
-            }
-            APP.UserId = responseJson["userid"].ToString();
-            UserInfo.UpdateSettingString("sid", responseJson["sid"].ToString());
-            UserInfo.UpdateSettingString("telephone", responseJson["telephone"].ToString());
-            UserInfo.UpdateSettingString("userImage", "https://cdn.dubbing.example/dyapp/image/touxiang2.png");
-            UserInfo.UpdateSettingString("userId", responseJson["userid"].ToString());
-
-            if (responseJson["status"].ToString().Equals("0"))
-            {
-                UserInfo.UpdateSettingString("telephone", phoneNumber_);
-                JObject getUserInfoJson = await Login.GetUserInfo();
-                if (getUserInfoJson["status"].ToString().Equals("0"))
+                JObject responseJson = await Api.RequestApi.thirdPartyLogin(json);
+                if (responseJson["status"].ToString() != "0")
                 {
-
-                    UserInfo.UpdateSettingString("userid", getUserInfoJson["userid"].ToString());
-                    UserInfo.UpdateSettingString("vipendtime", getUserInfoJson["vipendtime"].ToString());
-                    UserInfo.UpdateSettingString("vipStatus", getUserInfoJson["vipStatus"].ToString());
-                    UserInfo.UpdateSettingString("svipendtime", getUserInfoJson["svipendtime"].ToString());
-                    UserInfo.UpdateSettingString("isinsvip", getUserInfoJson["isinsvip"].ToString());
-                    UserInfo.UpdateSettingString("upsvipmonths", getUserInfoJson["upsvipmonths"].ToString());
-                    UserInfo.UpdateSettingString("viptextnum", getUserInfoJson["viptextnum"].ToString());
-                    UserInfo.UpdateSettingString("freetextnum", getUserInfoJson["freetextnum"].ToString());
-                    UserInfo.UpdateSettingString("viptextsize", getUserInfoJson["viptextsize"].ToString());
-                    UserInfo.UpdateSettingString("freetextsize", getUserInfoJson["freetextsize"].ToString());
-                    _mainWindow.ChangeLoginStatus();
+                    _mainWindow.CloseLoadingLogin();
+                    MessageBox.Show(responseJson["descinfo"].ToString());
+                    return;
                 }
-                _mainWindow.CloseLoadingLogin();
+                APP.UserId = responseJson["userid"].ToString();
+                UserInfo.UpdateSettingString("sid", responseJson["sid"].ToString());
+                UserInfo.UpdateSettingString("telephone", responseJson["telephone"].ToString());
+                UserInfo.UpdateSettingString("userImage", "https://cdn.dubbing.example/dyapp/image/touxiang2.png");
+                UserInfo.UpdateSettingString("userId", responseJson["userid"].ToString());
 
+                if (responseJson["status"].ToString().Equals("0"))
+                {
+                    UserInfo.UpdateSettingString("telephone", phoneNumber_);
+                    JObject getUserInfoJson = await Login.GetUserInfo();
+                    if (getUserInfoJson["status"].ToString().Equals("0"))
+                    {
+
+                        UserInfo.UpdateSettingString("userid", getUserInfoJson["userid"].ToString());
+                        UserInfo.UpdateSettingString("vipendtime", getUserInfoJson["vipendtime"].ToString());
+                        UserInfo.UpdateSettingString("vipStatus", getUserInfoJson["vipStatus"].ToString());
+                        UserInfo.UpdateSettingString("svipendtime", getUserInfoJson["svipendtime"].ToString());
+                        UserInfo.UpdateSettingString("isinsvip", getUserInfoJson["isinsvip"].ToString());
+                        UserInfo.UpdateSettingString("upsvipmonths", getUserInfoJson["upsvipmonths"].ToString());
+                        UserInfo.UpdateSettingString("viptextnum", getUserInfoJson["viptextnum"].ToString());
+                        UserInfo.UpdateSettingString("freetextnum", getUserInfoJson["freetextnum"].ToString());
+                        UserInfo.UpdateSettingString("viptextsize", getUserInfoJson["viptextsize"].ToString());
+                        UserInfo.UpdateSettingString("freetextsize", getUserInfoJson["freetextsize"].ToString());
+                        _mainWindow.ChangeLoginStatus();
+                    }
+                    else
+                    {
+                        MessageBox.Show(getUserInfoJson["descinfo"].ToString());
+                    }
+                    _mainWindow.CloseLoadingLogin();
+
+                }
+                else
+                {
+                    _mainWindow.CloseLoadingLogin();
+                    MessageBox.Show("登录失败，请联系客服或稍后重试", "");
+                }
             }
-            else
+            catch (Exception)
             {
                 _mainWindow.CloseLoadingLogin();
                 MessageBox.Show("登录失败，请联系客服或稍后重试", "");
