@@ -461,8 +461,8 @@ namespace 配音神器 {
                 var version = newVisionCode.Split('|')[0];
                 var status = newVisionCode.Split('|')[1];
                 var localCode = "1.1.6";
-                int newVersionCode = int.Parse(version.Replace(".", ""));
-                int localVersionCode = int.Parse(localCode.Replace(".", ""));
+                Version newVersionCode = new Version(version);
+                Version localVersionCode = new Version(localCode);
                 if (localVersionCode < newVersionCode)
                 {
                     ShowUpdate_Mandatory();
