@@ -424,14 +424,13 @@ namespace 配音神器 {
             }
             #endregion
             #region  请求灰度控制
-            var started = Api.RequestApi.GrayControl(null);
-            var result = await started;
+            var result = await Api.RequestApi.GrayControl(null);
 
             if (result["status"].ToString().Equals("0"))
             {
                 var onlineV = result["AnchorDetailVersion"].ToString();
 
-                var locationV = Utils.UserInfo.GetSettingString("LocalAnchorDetailVersion").ToString();
+                var locationV = Utils.UserInfo.GetSettingString("LocalAnchorDetailVersion");
                 if (locationV == null || "" == locationV)
                 {
                     Utils.UserInfo.UpdateSettingString("LocalAnchorDetailVersion", onlineV);
@@ -457,17 +456,16 @@ namespace 配音神器 {
 
             if (result["status"].ToString().Equals("0"))
             {
-                var newVisionCode = result["newversioncode"].ToString();
-                var version = newVisionCode.Split('|')[0];
-                var status = newVisionCode.Split('|')[1];
-                var localCode = "1.1.6";
+                var newVersionInfo = result["newversioncode"].ToString();
+                var version = newVersionInfo.Split('|')[0];
+                var status = newVersionInfo.Split('|')[1];
                 Version newVersionCode = new Version(version);
-                Version localVersionCode = new Version(localCode);
+                Version localVersionCode = new Version(Common.APP.Version);
                 if (localVersionCode < newVersionCode)
                 {
                     ShowUpdate_Mandatory();
                 }
-                Utils.UserInfo.UpdateSettingString("newversioncode", newVisionCode);
+                Utils.UserInfo.UpdateSettingString("newversioncode", newVersionInfo);
             }
 
 
@@ -484,15 +482,15 @@ namespace 配音神器 {
             cutAudio.Playing(null, null);
 
             string path = (sender as System.Windows.Controls.Control).DataContext as string;
-            string androdPath = path.Replace(".png", "|");
-            string pArr = androdPath.Split('|')[0];
-            var e1 = pArr.Substring(pArr.Length - 2, 2);
-            if ("-" == e1.Substring(0, 1))
+            string markedPath = path.Replace(".png", "|");
+            string pathWithoutExtension = markedPath.Split('|')[0];
+            var menuNumber = pathWithoutExtension.Substring(pathWithoutExtension.Length - 2, 2);
+            if ("-" == menuNumber.Substring(0, 1))
             {
-                e1 = e1.Substring(1, 1);
+                menuNumber = menuNumber.Substring(1, 1);
             }
 
-            switch (e1)
+            switch (menuNumber)
             {
                 case "1":
                     frame.NavigationService.Navigate(workSpace);
@@ -555,7 +553,7 @@ namespace 配音神器 {
 
         }
 
-        public void checkedMenu_4()
+        public void checkedMenu_17()
         {
             Menu17.IsChecked = true;
             frame.NavigationService.Navigate(works);
@@ -633,15 +631,14 @@ namespace 配音神器 {
                 if (Utils.UserInfo.GetSettingString("localUserImage") != null && "" != Utils.UserInfo.GetSettingString("localUserImage"))
                 {
                     this.userName.Content = Utils.UserInfo.GetSettingString("userName");
-                    this.userImage.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(Utils.UserInfo.GetSettingString("localUserImage"))); ;
+                    this.userImage.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(Utils.UserInfo.GetSettingString("localUserImage")));
                 }
                 else
                 {
                     this.userName.Content = Utils.UserInfo.GetSettingString("telephone");
-                    this.userImage.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri("https://cdn.dubbingstudio.example/image/touxiang2.png")); ;
+                    this.userImage.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri("https://cdn.dubbingstudio.example/image/touxiang2.png"));
                 }
 
-                string IsinSvip = Utils.UserInfo.GetSettingString("isinsvip");
                 if ("1" == Utils.UserInfo.GetSettingString("isinsvip"))
                 {
                     workSpace.ChangeTextMaxLength("1");
