@@ -73,19 +73,16 @@ namespace 配音神器.UserComponent
         private void Vip_Loaded(object sender, RoutedEventArgs e)
         {
             // These casts require the view model to expose Collection<VipInfoModel>. The ShowVip,
-            // ShowSvip and ShowCharacterPack handlers index into the copies kept here.
-            var vipInfoModles = (Collection<VipInfoModel>)vipPrice.ItemsSource;
-            var svipInfoModles = (Collection<VipInfoModel>)svipPrice.ItemsSource;
-            var characterPackInfoModles = (Collection<VipInfoModel>)characterPackPrice.ItemsSource;
-            VipInfoModels = vipInfoModles;
-            SVipInfoModels = svipInfoModles;
-            CharacterPackInfoModels = characterPackInfoModles;
+            // ShowSvip and ShowCharacterPack handlers index into the lists kept here.
+            VipInfoModels = (Collection<VipInfoModel>)vipPrice.ItemsSource;
+            SVipInfoModels = (Collection<VipInfoModel>)svipPrice.ItemsSource;
+            CharacterPackInfoModels = (Collection<VipInfoModel>)characterPackPrice.ItemsSource;
 
             var userId = UserInfo.GetSettingString("userid");
 
             // The upgrade strip is locked when no upgrade months are offered or nobody is logged
             // in. The index-3 branch below checks that state.
-            if ("0" == UserInfo.GetSettingString("upsvipmonths").ToString() || "" == userId || userId == null)
+            if ("0" == UserInfo.GetSettingString("upsvipmonths") || "" == userId || userId == null)
             {
                 upSvipScroll.HorizontalScrollBarVisibility = ScrollBarVisibility.Disabled;
             }
@@ -93,7 +90,7 @@ namespace 配音神器.UserComponent
             //選擇的套餐
             if (vipView.Visibility == Visibility.Visible)
             {
-                info = vipInfoModles[selectVipIndex];
+                info = VipInfoModels[selectVipIndex];
             }
             if (svipView.Visibility == Visibility.Visible)
             {
@@ -118,24 +115,24 @@ namespace 配音神器.UserComponent
                     // months give 90 and 75.
                     var originPrice = int.Parse(SVipInfoModels.Last().price.Split('.')[0].Split('价')[1]);
                     var discountPrice = int.Parse(SVipInfoModels.Last().promotionPrice.Split('.')[0]);
-                    var month = int.Parse(price.Split('个')[0].ToString());
+                    var month = int.Parse(price.Split('个')[0]);
                     // Index 6 keeps the rebuilt item on the svip side, because RadioButton_Checked
                     // maps it to selectSvipIndex 3. The month count becomes the order quantity.
                     info = new VipInfoModel(6, SVipInfoModels.Last().title, SVipInfoModels.Last().productId, (originPrice*month).ToString(), (discountPrice * month).ToString(), month.ToString(), SVipInfoModels.Last().textsize, SVipInfoModels.Last().productType, false);
                 } else
                 {
-                    info = svipInfoModles[selectSvipIndex];
+                    info = SVipInfoModels[selectSvipIndex];
                 }
             }
             if (CharacterPackView.Visibility == Visibility.Visible)
             {
-                info = characterPackInfoModles[selectCharacterPackIndex];
+                info = CharacterPackInfoModels[selectCharacterPackIndex];
             }
 
             LoadUserInfo();
 
             //创建升级选择价格
-            if ("0" == UserInfo.GetSettingString("upsvipmonths").ToString() || "" == UserInfo.GetSettingString("upsvipmonths").ToString() || UserInfo.GetSettingString("upsvipmonths").ToString() == null)
+            if ("0" == UserInfo.GetSettingString("upsvipmonths") || "" == UserInfo.GetSettingString("upsvipmonths") || UserInfo.GetSettingString("upsvipmonths") == null)
             {
                 upSvipScroll.HorizontalScrollBarVisibility = ScrollBarVisibility.Disabled;
                 return;
@@ -145,11 +142,11 @@ namespace 配音神器.UserComponent
              // promotion price times the months. For example, upsvipmonths 3 and a promotionPrice
              // of "25.00" give "1个月 ￥25", "2个月 ￥50" and "3个月 ￥75". The upgrade handlers read the
              // month back from this text by splitting on '个', so that format must not change.
-             for (int months = int.Parse( UserInfo.GetSettingString("upsvipmonths").ToString()), i = 1; i <= months; i ++)
+             for (int months = int.Parse( UserInfo.GetSettingString("upsvipmonths")), i = 1; i <= months; i ++)
             {
                 try
                 {
-                    UpSvipPriceList.Add(i.ToString() + "个月 ￥" + (int.Parse(SVipInfoModels.Last().promotionPrice.ToString().Split('.')[0]) * i).ToString());
+                    UpSvipPriceList.Add(i.ToString() + "个月 ￥" + (int.Parse(SVipInfoModels.Last().promotionPrice.Split('.')[0]) * i).ToString());
                 }
                 catch (Exception ee)
                 {
@@ -189,7 +186,7 @@ namespace 配音神器.UserComponent
                 {
                     // Only the first four characters are read, as the year. An end year more than
                     // 30 years past the current year is shown as a lifetime membership.
-                    if (int.Parse(UserInfo.GetSettingString("vipendtime").ToString().Substring(0, 4))  - DateTime.Now.Year > 30)
+                    if (int.Parse(UserInfo.GetSettingString("vipendtime").Substring(0, 4))  - DateTime.Now.Year > 30)
                     {
                         vipTime.Text = "会员到期时间：终身会员";
                     }
@@ -273,9 +270,8 @@ namespace 配音神器.UserComponent
         //选择充值金额
         private void RadioButton_Checked(object sender, RoutedEventArgs e)
         {
-            var _c = (sender as FrameworkElement).DataContext as VipInfoModel;
-            info = _c;
-            if (_c.title == "升级svip")
+            info = (sender as FrameworkElement).DataContext as VipInfoModel;
+            if (info.title == "升级svip")
             {
                  upSvip.SelectedIndex = 0;
             }
@@ -295,8 +291,7 @@ namespace 配音神器.UserComponent
         //选择字符包
         private void CharacterPack_Checked(object sender, RoutedEventArgs e)
         {
-            var _c = (sender as FrameworkElement).DataContext as VipInfoModel;
-            info = _c;
+            info = (sender as FrameworkElement).DataContext as VipInfoModel;
             selectCharacterPackIndex = info.index;
             createRQCodeBtn();
         }
@@ -363,7 +358,7 @@ namespace 配音神器.UserComponent
             data.Add("neednotifyadd", 1);
             data.Add("type",info.productType);
             data.Add("productName", info.productId);
-            data.Add("quantity", info.quantity.ToString());
+            data.Add("quantity", info.quantity);
             if (UserInfo.GetSettingString("userid").Length == 0)
             {
                 return;
@@ -387,7 +382,6 @@ namespace 配音神器.UserComponent
             } else
             {
                 var result = await RequestApi.getWXPayBarcode(data);
-                string text = result["status"].ToString();
                 if (result["status"].ToString().Equals("0"))
                 {
                     string code_url = result["code_url"].ToString();
@@ -443,7 +437,7 @@ namespace 配音神器.UserComponent
                 }
                 else
                 {
-                    textDesc.Content = $"开通普通会员：￥{info.promotionPrice.ToString()}/{info.title}";
+                    textDesc.Content = $"开通普通会员：￥{info.promotionPrice}/{info.title}";
                 }
                 return;
             }
@@ -454,11 +448,11 @@ namespace 配音神器.UserComponent
                     textDesc.Content = $"开通超级会员：￥{(System.Convert.ToInt32(info.promotionPrice.Split('.')[0]) - System.Convert.ToInt32(CouponPrice.Split('.')[0])).ToString()}/{info.title}";
                 } else
                 {
-                    textDesc.Content = $"开通超级会员：￥{info.promotionPrice.ToString()}/{info.title}";
+                    textDesc.Content = $"开通超级会员：￥{info.promotionPrice}/{info.title}";
                 }
                 return;
             }
-            textDesc.Content = $"购买字符包：￥{info.promotionPrice.ToString()}";
+            textDesc.Content = $"购买字符包：￥{info.promotionPrice}";
             
         }
 
@@ -485,8 +479,6 @@ namespace 配音神器.UserComponent
         //刷新付款结果
         private async void OrderFinish()
         {
-            var endtime = UserInfo.GetSettingString("vipendtime");
-            var svipendtime = UserInfo.GetSettingString("svipendtime");
             var result = await RequestApi.getPaymentInfo(null);
             if (result["status"].ToString().Equals("0"))
             {
@@ -501,8 +493,6 @@ namespace 配音神器.UserComponent
                 UserInfo.UpdateSettingString("upsvipmonths", result["upsvipmonths"].ToString());
             }
             ((Application.Current.Windows.Cast<Window>().FirstOrDefault(window => window is MainWindow)) as MainWindow).ChangeLoginStatus();
-            var endtime1 = UserInfo.GetSettingString("vipendtime");
-            var svipendtime1 = UserInfo.GetSettingString("svipendtime");
         }
 
         private void ClickRefresh(object sender, MouseButtonEventArgs e)
@@ -562,7 +552,7 @@ namespace 配音神器.UserComponent
                 var price = upSvip.SelectedItem.ToString();
                 var originPrice = int.Parse(SVipInfoModels.Last().price.Split('.')[0].Split('价')[1]);
                 var discountPrice = int.Parse(SVipInfoModels.Last().promotionPrice.Split('.')[0]);
-                var month = int.Parse(price.Split('个')[0].ToString());
+                var month = int.Parse(price.Split('个')[0]);
                 info = new VipInfoModel(6, SVipInfoModels.Last().title, SVipInfoModels.Last().productId, (originPrice * month).ToString(), (discountPrice * month).ToString(), month.ToString(), SVipInfoModels.Last().textsize, SVipInfoModels.Last().productType, false);
             }
             createRQCodeBtn();
@@ -641,22 +631,22 @@ namespace 配音神器.UserComponent
             var price = upSvip.SelectedItem.ToString();
             var originPrice = int.Parse(SVipInfoModels.Last().price.Split('.')[0].Split('价')[1]);
             var discountPrice = int.Parse(SVipInfoModels.Last().promotionPrice.Split('.')[0]);
-            var month = int.Parse(price.Split('个')[0].ToString());
+            var month = int.Parse(price.Split('个')[0]);
             info = new VipInfoModel(6, SVipInfoModels.Last().title, SVipInfoModels.Last().productId, (originPrice * month).ToString(), (discountPrice * month).ToString(), month.ToString(), SVipInfoModels.Last().textsize, SVipInfoModels.Last().productType, false);
             createRQCodeBtn();
         }
 
         private void ScrollViewer_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
-            var temp = (ScrollViewer)sender;
+            var scrollViewer = (ScrollViewer)sender;
             // Vertical wheel movement is turned into horizontal paging, with wheel-up paging left.
             if (e.Delta > 0)
             {
-                temp.PageLeft();
+                scrollViewer.PageLeft();
             }
             else
             {
-                temp.PageRight();
+                scrollViewer.PageRight();
             }
             e.Handled = true;
         }
