@@ -214,7 +214,7 @@ namespace 配音神器.UserComponent
                 HeadImage2.ImageSource = new BitmapImage(new Uri("https://cdn.voiceapp.example/dyapp/image/touxiang2.png"));
             }
             // Rebuilding the button text dereferences info, so info must already be set here.
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         private async void InitCouponInfo()
@@ -285,7 +285,7 @@ namespace 配音神器.UserComponent
             {
                  selectSvipIndex = info.index - 3;
             }
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //选择字符包
@@ -293,7 +293,7 @@ namespace 配音神器.UserComponent
         {
             info = (sender as FrameworkElement).DataContext as VipInfoModel;
             selectCharacterPackIndex = info.index;
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //選擇微信支付
@@ -304,7 +304,7 @@ namespace 配音神器.UserComponent
             zhiCanvas.Visibility = Visibility.Collapsed;
             wxCanvas.Visibility = Visibility.Visible;
             paymentWay = "0";
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //選擇支付寶支付
@@ -315,7 +315,7 @@ namespace 配音神器.UserComponent
             wxCanvas.Visibility = Visibility.Collapsed;
             zhiCanvas.Visibility = Visibility.Visible;
             paymentWay = "1";
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //充值
@@ -395,7 +395,7 @@ namespace 配音神器.UserComponent
         }
 
         //创建支付按钮
-        private void createRQCodeBtn()
+        private void createQRCodeBtn()
         {
 
             // The coupon badges use the same over-90 threshold as ClickPay, but only while the
@@ -505,7 +505,7 @@ namespace 配音神器.UserComponent
                 return;
             }
             // This only refreshes the payment button text; no new payment code is requested.
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //显示普通会员
@@ -519,7 +519,7 @@ namespace 配音神器.UserComponent
             wxImage.Source = new BitmapImage(new Uri( "../Assets/images/selectedPayWay.png", UriKind.Relative));
             zhiImage.Source = new BitmapImage(new Uri("../Assets/images/selectedPayWay.png", UriKind.Relative));
             info = VipInfoModels[selectVipIndex];
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //显示超级会员
@@ -555,7 +555,7 @@ namespace 配音神器.UserComponent
                 var month = int.Parse(price.Split('个')[0]);
                 info = new VipInfoModel(6, SVipInfoModels.Last().title, SVipInfoModels.Last().productId, (originPrice * month).ToString(), (discountPrice * month).ToString(), month.ToString(), SVipInfoModels.Last().textsize, SVipInfoModels.Last().productType, false);
             }
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //显示字符包
@@ -569,7 +569,7 @@ namespace 配音神器.UserComponent
             wxImage.Source = new BitmapImage(new Uri("../Assets/images/selectzhi.png", UriKind.Relative));
             zhiImage.Source = new BitmapImage(new Uri("../Assets/images/selectzhi.png", UriKind.Relative));
             info = CharacterPackInfoModels[selectCharacterPackIndex];
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         //左上角取消按钮
@@ -633,7 +633,7 @@ namespace 配音神器.UserComponent
             var discountPrice = int.Parse(SVipInfoModels.Last().promotionPrice.Split('.')[0]);
             var month = int.Parse(price.Split('个')[0]);
             info = new VipInfoModel(6, SVipInfoModels.Last().title, SVipInfoModels.Last().productId, (originPrice * month).ToString(), (discountPrice * month).ToString(), month.ToString(), SVipInfoModels.Last().textsize, SVipInfoModels.Last().productType, false);
-            createRQCodeBtn();
+            createQRCodeBtn();
         }
 
         private void ScrollViewer_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
