@@ -158,14 +158,14 @@ namespace 配音神器.UserComponent
             _mainWindow.CloseLogin();
             _mainWindow.ShowLoadingLogin();
             JObject json = new JObject();
-            string phoneNumber_ = phoneNumber.Text.Trim();
-            json.Add("name", phoneNumber_);
-            json.Add("authname", phoneNumber_ + "winpysq");
+            string phone = phoneNumber.Text.Trim();
+            json.Add("name", phone);
+            json.Add("authname", phone + "winpysq");
             json.Add("sex", 0);
             json.Add("authtype", "SMS");
-            json.Add("telephone", phoneNumber_);
-            json.Add("authpassword", phoneNumber_ + "winpysq");
-            json.Add("authunionid", phoneNumber_);
+            json.Add("telephone", phone);
+            json.Add("authpassword", phone + "winpysq");
+            json.Add("authunionid", phone);
             try
             {
                 JObject responseJson = await Api.RequestApi.thirdPartyLogin(json);
@@ -183,7 +183,7 @@ namespace 配音神器.UserComponent
 
                 if (responseJson["status"].ToString().Equals("0"))
                 {
-                    UserInfo.UpdateSettingString("telephone", phoneNumber_);
+                    UserInfo.UpdateSettingString("telephone", phone);
                     JObject getUserInfoJson = await Login.GetUserInfo();
                     if (getUserInfoJson["status"].ToString().Equals("0"))
                     {
